@@ -33,5 +33,6 @@ public class Star_prefab : MonoBehaviour {
 		}
 	
 	void add_coin () {
+		PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") + 1);
 	}
 		}

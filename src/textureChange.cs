@@ -7,6 +7,7 @@ public class textureChange : MonoBehaviour {
 	public Material[] materials;
 	// Use this for initialization
 	void Start () {
+		transform.renderer.material = materials[(saves.lvl_num - 1) / 5];
 	}
 	
 	// Update is called once per frame
