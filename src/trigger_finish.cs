@@ -19,7 +19,7 @@ public class trigger_finish : MonoBehaviour {
 
 	void OnTriggerEnter (Collider other) {
 		
-		if (other.name == "finish trigger" && triger == false && PlayerPrefs.GetInt ("fail") != 1){
+		if (other.name == "finish trigger" && triger == false && PlayerPrefs.GetInt ("fail") != 1 && !manager.failed.activeSelf){
 
 			// Latched so only the first finish contact completes anything.
 			triger=true;

@@ -88,6 +88,8 @@ public class GameTests {
 		start(3);
 		PlayerPrefs.SetInt("fail", 1);
 		Host.command("touch finish trigger");
+		Host.command("wait 0.1");
+		Host.command("touch finish trigger");
 		Assert.False(shown("complete"));
 	}
 
