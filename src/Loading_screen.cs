@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Loading_screen : MonoBehaviour {
 
-	private float actual;
+	private float progress;
 	
 	// Use this for initialization
 	void Start () {
@@ -12,9 +12,9 @@ public class Loading_screen : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Grows by 15 per second, so reaching 80 takes about 5.3 seconds.
-		actual = actual + Time.deltaTime * 15;
+		progress = progress + Time.deltaTime * 15;
 
-		if(actual >= 80 ) {
+		if(progress >= 80 ) {
 			Application.LoadLevel(1);
 		}
 

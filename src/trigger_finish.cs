@@ -7,7 +7,7 @@ public class trigger_finish : MonoBehaviour {
 	
 	public Gamemanager manager;
 
-	bool triger;
+	bool finished;
 
 	// Use this for initialization
 	void Start () {
@@ -19,10 +19,10 @@ public class trigger_finish : MonoBehaviour {
 
 	void OnTriggerEnter (Collider other) {
 		
-		if (other.name == "finish trigger" && triger == false && PlayerPrefs.GetInt ("fail") != 1 && !manager.failed.activeSelf){
+		if (other.name == "finish trigger" && finished == false && PlayerPrefs.GetInt ("fail") != 1 && !manager.failed.activeSelf){
 
 			// Latched so only the first finish contact completes anything.
-			triger=true;
+			finished=true;
 
 			// lvl_num below 20 completes the level; 20 or more completes the game.
 			if(saves.lvl_num < 20){
