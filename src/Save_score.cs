@@ -7,7 +7,7 @@ public class Save_score : MonoBehaviour {
 	// Use this for initialization
 
 	void Awake(){
-		DontDestroyOnLoad(this.transform.gameObject);
+		DontDestroyOnLoad(gameObject);
 	}
 	void Start () {
 

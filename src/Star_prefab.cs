@@ -20,9 +20,7 @@ public class Star_prefab : MonoBehaviour {
 	
 	void OnTriggerEnter (Collider other) {
 
-		Vector3 pos = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-		
-		Instantiate(particles, pos, Quaternion.identity);
+		Instantiate(particles, transform.position, Quaternion.identity);
 
 		// Hiding the star rather than destroying it keeps its position, while disabling the
 		// collider stops repeat touches.
